@@ -52,9 +52,12 @@ internal class WrapperProjectDataIn
 					writer.Write(m_data.Count);
 					for (int i = 0; i < m_data.Count; i++)
 					{
-						// Write's false result is ignored, so a failed record still counts toward
-						// the leading count and the block no longer parses cleanly.
-						m_data[i].Write(writer);
+						// A record that fails to write would leave the block cut short, so no block
+						// is returned.
+						if (!m_data[i].Write(writer))
+						{
+							return null;
+						}
 					}
 				}
 				else
@@ -68,7 +71,7 @@ internal class WrapperProjectDataIn
 		catch (Exception)
 		{
 		}
-		// Null means the serialization itself threw.
+		// Null means the serialization itself threw or a record failed to write.
 		return null;
 	}
 

@@ -47,8 +47,8 @@ internal class WrapperProjectDataOut
 	}
 
 	/// <summary>
-	/// Returns false only for null input or an exception; records that Read rejects are skipped,
-	/// yet the call still returns true.
+	/// Returns false only for null input or an exception; reading stops at the first record that
+	/// Read rejects, yet the call still returns true.
 	/// </summary>
 	public bool	FromBinary(byte[]	data)
 	{
@@ -70,6 +70,10 @@ internal class WrapperProjectDataOut
 							// Unlike Add, this does not check for duplicates, so data read here
 							// may contain repeated keys.
 							m_data.Add(position);
+						}
+						else
+						{
+							break;
 						}
 					}
 				}

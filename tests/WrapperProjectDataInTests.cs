@@ -43,6 +43,9 @@ public class WrapperProjectDataInTests
 			}
 			Assert.Equal(reader.BaseStream.Length, reader.BaseStream.Position);
 		}
+
+		dataIn.Add(MakePosition(3, 12, null));
+		Assert.Null(dataIn.ToBinary());
 	}
 
 	[Fact]
