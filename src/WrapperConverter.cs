@@ -34,9 +34,9 @@ internal class WrapperConverter
 		}
 	}
 
-	public static ManagedDialogResultPositionModification ConvertResult(WrapperDialogResultPositionModification eResultInterface)
+	public static ManagedDialogResultPositionModification ConvertResult(WrapperDialogResultPositionModification eWrapperResult)
 	{
-		switch (eResultInterface)
+		switch (eWrapperResult)
 		{
 			case WrapperDialogResultPositionModification.None:
 				return ManagedDialogResultPositionModification.None;
@@ -53,9 +53,9 @@ internal class WrapperConverter
 		}
 	}
 
-	public static ManagedDialogResultDashboard ConvertResult(WrapperDialogResultDashboard eResultInterface)
+	public static ManagedDialogResultDashboard ConvertResult(WrapperDialogResultDashboard eWrapperResult)
 	{
-		switch (eResultInterface)
+		switch (eWrapperResult)
 		{
 			case WrapperDialogResultDashboard.None:
 				return ManagedDialogResultDashboard.None;
@@ -70,9 +70,9 @@ internal class WrapperConverter
 		}
 	}
 
-	public static ManagedDialogResultProjectCreate ConvertResult(WrapperDialogResultProjectCreate eResultInterface)
+	public static ManagedDialogResultProjectCreate ConvertResult(WrapperDialogResultProjectCreate eWrapperResult)
 	{
-		switch (eResultInterface)
+		switch (eWrapperResult)
 		{
 			case WrapperDialogResultProjectCreate.None:
 				return ManagedDialogResultProjectCreate.None;
@@ -87,9 +87,9 @@ internal class WrapperConverter
 		}
 	}
 
-	public static ManagedDialogResultPositionSelection ConvertResult(WrapperDialogResultPositionSelection eResultInterface)
+	public static ManagedDialogResultPositionSelection ConvertResult(WrapperDialogResultPositionSelection eWrapperResult)
 	{
-		switch (eResultInterface)
+		switch (eWrapperResult)
 		{
 			case WrapperDialogResultPositionSelection.None:
 				return ManagedDialogResultPositionSelection.None;

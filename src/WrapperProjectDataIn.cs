@@ -15,11 +15,11 @@ internal class WrapperProjectDataIn
 		m_data = new List<WrapperProjectPositionIn>();
 	}
 
-	public void	Add(WrapperProjectPositionIn interfaceProjectPosition)
+	public void	Add(WrapperProjectPositionIn wrapperProjectPositionIn)
 	{
 		if (m_data != null)
 		{
-			m_data.Add(interfaceProjectPosition);
+			m_data.Add(wrapperProjectPositionIn);
 		}
 	}
 
